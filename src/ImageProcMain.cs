@@ -26,7 +26,7 @@ namespace DordeNex
             if(imgWith > nMaxWidth)
             {
                 // Halves until the width is at or below nMaxWidth. Example: 3000 wide with
-                // nMaxWidth 799 gives 1500, 750, so 3000x2000 becomes 750x1000.
+                // nMaxWidth 799 gives 1500, 750, so 3000x2000 becomes 750x500.
                 while (imgWith > nMaxWidth)
                 {
                     imgWith /= 2;
