@@ -19,17 +19,17 @@ namespace DordeNex
         {
             // Width and height are halved together, so the aspect ratio stays within integer
             // rounding of the source.
-            int imgWith = srcImage.Width; //原始图片宽度
+            int imgWidth = srcImage.Width; //原始图片宽度
             int imgHeight = srcImage.Height; //原始图片高度
 
             //宽度大于给定宽度进行压缩
-            if(imgWith > nMaxWidth)
+            if(imgWidth > nMaxWidth)
             {
                 // Halves until the width is at or below nMaxWidth. Example: 3000 wide with
                 // nMaxWidth 799 gives 1500, 750, so 3000x2000 becomes 750x500.
-                while (imgWith > nMaxWidth)
+                while (imgWidth > nMaxWidth)
                 {
-                    imgWith /= 2;
+                    imgWidth /= 2;
                     imgHeight /= 2;
                 }
             }
@@ -40,14 +40,14 @@ namespace DordeNex
                 return;
             }
 
-            Image img = new Bitmap(imgWith, imgHeight); //按照压缩比新建一个等比例图片
+            Image img = new Bitmap(imgWidth, imgHeight); //按照压缩比新建一个等比例图片
             Graphics g = Graphics.FromImage(img);
             {
                 g.InterpolationMode = InterpolationMode.High; //设置质量压缩模式
                 g.SmoothingMode = SmoothingMode.HighQuality; 
                 // White shows through any transparent pixels, since JPEG has no alpha channel.
                 g.Clear(Color.White);
-                g.DrawImage(srcImage, 0, 0, imgWith, imgHeight);
+                g.DrawImage(srcImage, 0, 0, imgWidth, imgHeight);
             }
 
             try
