@@ -162,18 +162,15 @@ namespace DordeNex
 
         private void btRename_Click(object sender, EventArgs e)
         {
-            var FooterFileFilter = "*.*";
-            var lstFiles = DirectoryAllFiles.GetAllFiles(new DirectoryInfo(txtPath.Text), FooterFileFilter);
+            var lstFiles = DirectoryAllFiles.GetAllFiles(new DirectoryInfo(txtPath.Text), "*.*");
             foreach (FileInfo fi in lstFiles)
             {
-                string fileName;
                 Image img = Image.FromFile(fi.FullName);
                 // Only non-JPEG images are disposed and renamed; JPEG files keep their names.
                 if (img.RawFormat.Guid != ImageFormat.Jpeg.Guid)
                 {
                     img.Dispose();
-                    fileName = (fi.FullName) + ".old";
-                    fi.MoveTo(fileName);
+                    fi.MoveTo(fi.FullName + ".old");
                 }
             }
         }
