@@ -35,8 +35,9 @@ namespace DordeNex
             }
             else
             {
-                // An image that already fits is neither drawn nor saved, and srcImage is left
-                // undisposed for the caller.
+                // An image that already fits is neither drawn nor saved; srcImage is disposed
+                // here as on the other path.
+                srcImage.Dispose();
                 return;
             }
 
@@ -79,7 +80,16 @@ namespace DordeNex
 
             foreach(FileInfo fi in dir.EnumerateFiles("*.old", System.IO.SearchOption.AllDirectories))
             {
-                Bitmap origImg = new Bitmap(fi.FullName);
+                Bitmap origImg;
+                try
+                {
+                    origImg = new Bitmap(fi.FullName);
+                }
+                catch (ArgumentException)
+                {
+                    // A file that is not an image is left as it is.
+                    continue;
+                }
                 // Strips the four-character ".old" suffix, so the output takes back the file's
                 // original name.
                 string newFileName = fi.FullName.Remove(fi.FullName.Length - 4, 4);
@@ -97,7 +107,16 @@ namespace DordeNex
                 // Files under 1024 bytes are skipped without being opened as images.
                 if(fi.Length >= 1024)
                 {
-                    Bitmap origImg = new Bitmap(fi.FullName);
+                    Bitmap origImg;
+                    try
+                    {
+                        origImg = new Bitmap(fi.FullName);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // A file that is not an image is left as it is.
+                        continue;
+                    }
                     if (origImg.Width <= nMaxWidth)
                     {
                         origImg.Dispose();
@@ -148,15 +167,24 @@ namespace DordeNex
             var lstFiles = DirectoryAllFiles.GetAllFiles(new DirectoryInfo(txtPath.Text), "*.old");
             foreach (FileInfo fi in lstFiles)
             {
-                Image img = Image.FromFile(fi.FullName);
+                Image img;
+                try
+                {
+                    img = Image.FromFile(fi.FullName);
+                }
+                catch (OutOfMemoryException)
+                {
+                    // A file that is not an image is left as it is.
+                    continue;
+                }
                 if (img.RawFormat.Guid != ImageFormat.Jpeg.Guid)
                 {
                     string fileName = fi.FullName;
                     // The ".old" suffix is removed to get the JPEG output name.
                     fileName = fileName.Remove(fileName.Length - 4, 4);
                     img.Save(fileName, ImageFormat.Jpeg);
-                    img.Dispose();
                 }
+                img.Dispose();
             }
         }
 
@@ -165,12 +193,25 @@ namespace DordeNex
             var lstFiles = DirectoryAllFiles.GetAllFiles(new DirectoryInfo(txtPath.Text), "*.*");
             foreach (FileInfo fi in lstFiles)
             {
-                Image img = Image.FromFile(fi.FullName);
-                // Only non-JPEG images are disposed and renamed; JPEG files keep their names.
+                Image img;
+                try
+                {
+                    img = Image.FromFile(fi.FullName);
+                }
+                catch (OutOfMemoryException)
+                {
+                    // A file that is not an image is left as it is.
+                    continue;
+                }
+                // Only non-JPEG images are renamed; JPEG files keep their names.
                 if (img.RawFormat.Guid != ImageFormat.Jpeg.Guid)
                 {
                     img.Dispose();
                     fi.MoveTo(fi.FullName + ".old");
+                }
+                else
+                {
+                    img.Dispose();
                 }
             }
         }

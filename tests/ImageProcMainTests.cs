@@ -68,10 +68,11 @@ namespace DordeNex.Tests
             MakeImage("narrow.bmp", 799, 10, ImageFormat.Bmp);
             // Not an image at all, so opening it would throw.
             File.WriteAllBytes(Path.Combine(dir, "small.png"), new byte[1023]);
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), new string('x', 1024));
 
             Click("btPrepareCompress");
 
-            Assert.Equal(new[] { "exact.jpg.old", "narrow.bmp", "small.png", "sub/wide.png.old" }, Files());
+            Assert.Equal(new[] { "exact.jpg.old", "narrow.bmp", "notes.txt", "small.png", "sub/wide.png.old" }, Files());
             Assert.Equal(new[] { "1: " + Path.Combine(dir, "exact.jpg.old"), "2: " + Path.Combine(dir, "sub", "wide.png.old") }, LogLines());
         }
 
@@ -81,12 +82,14 @@ namespace DordeNex.Tests
             MakeImage("sub/big.png.old", 3000, 2000, ImageFormat.Png);
             MakeImage("exact.bmp.old", 800, 10, ImageFormat.Bmp);
             MakeImage("fits.bmp.old", 799, 10, ImageFormat.Bmp);
+            File.WriteAllText(Path.Combine(dir, "notes.old"), new string('x', 1024));
 
             Click("btDeal");
 
             AssertImage("sub/big.png", ImageFormat.Jpeg, 750, 500);
             AssertImage("exact.bmp", ImageFormat.Jpeg, 400, 5);
             Assert.False(File.Exists(Path.Combine(dir, "fits.bmp")));
+            Assert.False(File.Exists(Path.Combine(dir, "notes")));
             Assert.Contains(LogLines(), line => line.EndsWith(": " + Path.Combine(dir, "sub", "big.png")));
         }
 
@@ -95,23 +98,25 @@ namespace DordeNex.Tests
         {
             MakeImage("sub/a.png.old", 300, 200, ImageFormat.Png);
             MakeImage("b.jpg.old", 300, 200, ImageFormat.Jpeg);
+            File.WriteAllText(Path.Combine(dir, "notes.old"), new string('x', 1024));
 
             Click("btChangeType");
 
             AssertImage("sub/a.png", ImageFormat.Jpeg, 300, 200);
-            Assert.Equal(new[] { "b.jpg.old", "sub/a.png", "sub/a.png.old" }, Files());
+            Assert.Equal(new[] { "b.jpg.old", "notes.old", "sub/a.png", "sub/a.png.old" }, Files());
         }
 
         [Fact]
-        public void Rename_RenamesNonJpegFiles_AndLeavesJpegOnes()
+        public void Rename_RenamesNonJpegImages_AndLeavesJpegsAndOtherFiles()
         {
             MakeImage("a.png", 300, 200, ImageFormat.Png);
             MakeImage("b.jpg", 300, 200, ImageFormat.Jpeg);
             MakeImage("sub/c.bmp", 300, 200, ImageFormat.Bmp);
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), new string('x', 1024));
 
             Click("btRename");
 
-            Assert.Equal(new[] { "a.png.old", "b.jpg", "sub/c.bmp.old" }, Files());
+            Assert.Equal(new[] { "a.png.old", "b.jpg", "notes.txt", "sub/c.bmp.old" }, Files());
         }
 
         private void Click(string button)
